@@ -106,44 +106,44 @@ namespace KaleidescapeTestGUI
 
         private void button_down_Click(object sender, RoutedEventArgs e)
         {
-            player.executeCommand(commandPrefix + "DOWN:");
+            player?.executeCommand(commandPrefix + "DOWN:");
         }
 
         private void button_up_Click(object sender, RoutedEventArgs e)
         {
-            player.executeCommand(commandPrefix + "UP:");
+            player?.executeCommand(commandPrefix + "UP:");
         }
 
         private void button_right_Click(object sender, RoutedEventArgs e)
         {
-            player.executeCommand(commandPrefix + "RIGHT:");
+            player?.executeCommand(commandPrefix + "RIGHT:");
         }
 
         private void button_left_Click(object sender, RoutedEventArgs e)
         {
-            player.executeCommand(commandPrefix + "LEFT:");
+            player?.executeCommand(commandPrefix + "LEFT:");
         }
 
         private void button_select_Click(object sender, RoutedEventArgs e)
         {
-            player.executeCommand(commandPrefix + "SELECT:");
+            player?.executeCommand(commandPrefix + "SELECT:");
 
         }
 
         private void button_getPower_Click(object sender, RoutedEventArgs e)
         {
-            player.executeCommand(commandPrefix + "GET_DEVICE_POWER_STATE:");
+            player?.executeCommand(commandPrefix + "GET_DEVICE_POWER_STATE:");
         }
 
         private void button_getDevice_Click(object sender, RoutedEventArgs e)
         {
-            player.executeCommand(commandPrefix + "GET_DEVICE_INFO:");
-            player.executeCommand(commandPrefix + "GET_FRIENDLY_NAME:");
+            player?.executeCommand(commandPrefix + "GET_DEVICE_INFO:");
+            player?.executeCommand(commandPrefix + "GET_FRIENDLY_NAME:");
         }
 
         private void button_getSelection_Click(object sender, RoutedEventArgs e)
         {
-            player.executeCommand(commandPrefix + "GET_HIGHLIGHTED_SELECTION:");
+            player?.executeCommand(commandPrefix + "GET_HIGHLIGHTED_SELECTION:");
         }
 
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
@@ -153,67 +153,67 @@ namespace KaleidescapeTestGUI
 
         private void button_getnowplaying_Click(object sender, RoutedEventArgs e)
         {
-            player.executeCommand(commandPrefix + "GET_PLAY_STATUS:");
+            player?.executeCommand(commandPrefix + "GET_PLAY_STATUS:");
         }
 
 
         private void button_stop_Click(object sender, RoutedEventArgs e)
         {
-            player.executeCommand(commandPrefix + "STOP:");
+            player?.executeCommand(commandPrefix + "STOP:");
         }
 
         private void button_play_Click(object sender, RoutedEventArgs e)
         {
-            player.executeCommand(commandPrefix + "PLAY:");
+            player?.executeCommand(commandPrefix + "PLAY:");
         }
 
         private void button_getplayingtitle_Click(object sender, RoutedEventArgs e)
         {
-            player.executeCommand(commandPrefix + "GET_PLAYING_TITLE_NAME:");
+            player?.executeCommand(commandPrefix + "GET_PLAYING_TITLE_NAME:");
         }
 
         private void button_getuistate_Click(object sender, RoutedEventArgs e)
         {
-            player.executeCommand(commandPrefix + "GET_UI_STATE:");
+            player?.executeCommand(commandPrefix + "GET_UI_STATE:");
         }
 
         private void button_leavestandby_Click(object sender, RoutedEventArgs e)
         {
-            player.executeCommand(commandPrefix + "LEAVE_STANDBY:");
+            player?.executeCommand(commandPrefix + "LEAVE_STANDBY:");
         }
         private void button_enterstandby_Click(object sender, RoutedEventArgs e)
         {
-            player.executeCommand(commandPrefix + "ENTER_STANDBY:");
+            player?.executeCommand(commandPrefix + "ENTER_STANDBY:");
         }
 
         private void button_next_Click(object sender, RoutedEventArgs e)
         {
-            player.executeCommand(commandPrefix + "NEXT:");
+            player?.executeCommand(commandPrefix + "NEXT:");
         }
 
         private void button_prev_Click(object sender, RoutedEventArgs e)
         {
-            player.executeCommand(commandPrefix + "PREVIOUS:");
+            player?.executeCommand(commandPrefix + "PREVIOUS:");
         }
 
         private void button_gomovielist_Click(object sender, RoutedEventArgs e)
         {
-            player.executeCommand(commandPrefix + "GO_MOVIE_LIST:");
+            player?.executeCommand(commandPrefix + "GO_MOVIE_LIST:");
         }
 
         private void button_gomoviecovers_Click(object sender, RoutedEventArgs e)
         {
-            player.executeCommand(commandPrefix + "GO_MOVIE_COVERS:");
+            player?.executeCommand(commandPrefix + "GO_MOVIE_COVERS:");
         }
 
         private void button_pageup_Click(object sender, RoutedEventArgs e)
         {
-            player.executeCommand(commandPrefix + "PAGE_UP:");
+            player?.executeCommand(commandPrefix + "PAGE_UP:");
         }
 
         private void button_pagedown_Click(object sender, RoutedEventArgs e)
         {
-            player.executeCommand(commandPrefix + "PAGE_DOWN:");
+            player?.executeCommand(commandPrefix + "PAGE_DOWN:");
         }
 
         /////////////////////////////////////////////////
@@ -253,10 +253,10 @@ namespace KaleidescapeTestGUI
         private void buildLibrary()
         {
             library.Clear();
-            buildlibrary = true;
+            buildlibrary = player != null;
 
             //leave standby
-            player.executeCommand(commandPrefix + "LEAVE_STANDBY:");
+            player?.executeCommand(commandPrefix + "LEAVE_STANDBY:");
 
             //wait for standby to end
             while (buildlibrary && player._uiState == null)
